@@ -23,6 +23,12 @@ public static class PieceSetup {
 			.GetComponent<DropOnDestroyed>());
 		ChiliPepperBush(SetupPrefabs._cookingBundle.LoadAsset<GameObject>("BCA_Wild_ChiliPepper")
 			.GetComponent<DropOnDestroyed>());
+		Pickable tomato = SetupPrefabs._cookingBundle.LoadAsset<GameObject>("BCA_TomatoPlant").GetComponent<Pickable>();
+		ConfigSetup._tomatoSaplingRegrowTime.SettingChanged += (_, _) => tomato.m_respawnTimeMinutes = ConfigSetup._tomatoSaplingRegrowTime.Value;
+		tomato.m_respawnTimeMinutes = ConfigSetup._tomatoSaplingRegrowTime.Value;
+		Pickable chili = SetupPrefabs._cookingBundle.LoadAsset<GameObject>("BCA_ChiliPepperPlant").GetComponent<Pickable>();
+		ConfigSetup._chiliSaplingRegrowTime.SettingChanged += (_, _) => chili.m_respawnTimeMinutes = ConfigSetup._chiliSaplingRegrowTime.Value;
+		chili.m_respawnTimeMinutes = ConfigSetup._chiliSaplingRegrowTime.Value;
 	}
 
 	private static void Griller(CookingStation cookingStation) {

@@ -1,0 +1,123 @@
+// Stand-in for BepInEx's configuration (part of the mod loader): settings bound from the plugin's config file, which
+// holds `[Section]` and `Key = Value` lines and is written anew, with every bound entry, at each Bind.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+namespace BepInEx.Configuration;
+
+public class ConfigFile {
+	private readonly string m_path;
+	private readonly Dictionary<ConfigDefinition, string> m_read = new();
+	private readonly List<ConfigEntryBase> m_entries = new();
+
+	public ConfigFile(string path) {
+		m_path = path;
+		string section = "";
+		foreach (string line in File.Exists(path) ? File.ReadAllLines(path) : Array.Empty<string>()) {
+			string[] pair = line.Split('=', 2);
+			if (line.StartsWith('[') && line.TrimEnd().EndsWith(']')) {
+				section = line.Trim()[1..^1];
+			} else if (pair.Length == 2 && !line.StartsWith('#')) {
+				m_read[new ConfigDefinition(section, pair[0].Trim())] = pair[1].Trim();
+			}
+		}
+	}
+
+	public ConfigEntry<T> Bind<T>(string section, string key, T defaultValue, ConfigDescription configDescription = null) {
+		ConfigEntry<T> entry = new(new ConfigDefinition(section, key), defaultValue, configDescription);
+		if (m_read.TryGetValue(entry.Definition, out string text)) {
+			entry.Value = typeof(T).IsEnum
+				? (T)Enum.Parse(typeof(T), text)
+				: (T)Convert.ChangeType(text, typeof(T), CultureInfo.InvariantCulture);
+		}
+		m_entries.Add(entry);
+		Save();
+		return entry;
+	}
+
+	private void Save() {
+		StringBuilder text = new();
+		foreach (IGrouping<string, ConfigEntryBase> section in m_entries.GroupBy(entry => entry.Definition.Section)) {
+			text.AppendLine($"[{section.Key}]");
+			foreach (ConfigEntryBase entry in section) {
+				text.AppendLine($"{entry.Definition.Key} = {Convert.ToString(entry.BoxedValue, CultureInfo.InvariantCulture)}");
+			}
+			text.AppendLine();
+		}
+		Directory.CreateDirectory(Path.GetDirectoryName(m_path)!);
+		File.WriteAllText(m_path, text.ToString());
+	}
+}
+
+public record ConfigDefinition(string Section, string Key);
+
+public abstract class ConfigEntryBase {
+	protected ConfigEntryBase(ConfigDefinition definition, ConfigDescription description) {
+		Definition = definition;
+		Description = description;
+	}
+
+	public ConfigDefinition Definition { get; }
+
+	public ConfigDescription Description { get; }
+
+	public abstract object BoxedValue { get; }
+}
+
+public class ConfigEntry<T> : ConfigEntryBase {
+	private T m_value;
+
+	internal ConfigEntry(ConfigDefinition definition, T defaultValue, ConfigDescription description) : base(definition, description) {
+		Value = defaultValue;
+	}
+
+	public event EventHandler SettingChanged;
+
+	public T Value {
+		get => m_value;
+		set {
+			if (Description?.AcceptableValues != null) {
+				value = (T)Description.AcceptableValues.Clamp(value);
+			}
+			if (Equals(value, m_value)) {
+				return;
+			}
+			m_value = value;
+			SettingChanged?.Invoke(this, EventArgs.Empty);
+		}
+	}
+
+	public override object BoxedValue => m_value;
+}
+
+public class ConfigDescription {
+	public ConfigDescription(string description, AcceptableValueBase acceptableValues = null) {
+		Description = description;
+		AcceptableValues = acceptableValues;
+	}
+
+	public string Description { get; }
+
+	public AcceptableValueBase AcceptableValues { get; }
+}
+
+public abstract class AcceptableValueBase {
+	public abstract object Clamp(object value);
+}
+
+public class AcceptableValueRange<T> : AcceptableValueBase where T : IComparable {
+	public AcceptableValueRange(T minValue, T maxValue) {
+		MinValue = minValue;
+		MaxValue = maxValue;
+	}
+
+	public T MinValue { get; }
+
+	public T MaxValue { get; }
+
+	public override object Clamp(object value) =>
+		MinValue.CompareTo(value) > 0 ? MinValue : MaxValue.CompareTo(value) < 0 ? MaxValue : value;
+}
