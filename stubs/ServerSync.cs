@@ -7,11 +7,8 @@ namespace ServerSync;
 public class ConfigSync {
 	public readonly List<OwnConfigEntryBase> m_entries = new();
 
-	public ConfigSync(string name) {
-		Name = name;
-	}
-
-	public string Name { get; }
+	// The name is the mod's GUID, which the server matches; nothing here reads it.
+	public ConfigSync(string name) { }
 
 	public SyncedConfigEntry<T> AddConfigEntry<T>(ConfigEntry<T> configEntry) {
 		SyncedConfigEntry<T> syncedEntry = new() { BaseConfig = configEntry };

@@ -4,8 +4,8 @@
 // would find. Run: dotnet run --project stubs -- <path of the plugin's .dll>
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using BepInEx;
 using UnityEngine;
