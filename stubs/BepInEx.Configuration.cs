@@ -1,14 +1,17 @@
 // Stand-in for BepInEx's configuration (part of the mod loader): settings bound from the plugin's config file, which
-// holds `[Section]` and `Key = Value` lines and is written anew, with every bound entry, at each Bind.
+// holds `[Section]` and `Key = Value` lines, each under its `## description`, and is written anew, with every bound
+// entry, at each Bind. A value that can't be read as its entry's type keeps the default, with a warning.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using BepInEx.Logging;
 namespace BepInEx.Configuration;
 
 public class ConfigFile {
+	private static readonly ManualLogSource m_log = Logger.CreateLogSource("BepInEx");
 	private readonly string m_path;
 	private readonly Dictionary<ConfigDefinition, string> m_read = new();
 	private readonly List<ConfigEntryBase> m_entries = new();
@@ -29,9 +32,13 @@ public class ConfigFile {
 	public ConfigEntry<T> Bind<T>(string section, string key, T defaultValue, ConfigDescription configDescription = null) {
 		ConfigEntry<T> entry = new(new ConfigDefinition(section, key), defaultValue, configDescription);
 		if (m_read.TryGetValue(entry.Definition, out string text)) {
-			entry.Value = typeof(T).IsEnum
-				? (T)Enum.Parse(typeof(T), text)
-				: (T)Convert.ChangeType(text, typeof(T), CultureInfo.InvariantCulture);
+			try {
+				entry.Value = typeof(T).IsEnum
+					? (T)Enum.Parse(typeof(T), text)
+					: (T)Convert.ChangeType(text, typeof(T), CultureInfo.InvariantCulture);
+			} catch (Exception e) when (e is ArgumentException or FormatException or OverflowException) {
+				m_log.LogWarning($"[{section}] {key} = \"{text}\" can't be read as {typeof(T).Name}; it keeps its default, {defaultValue}.");
+			}
 		}
 		m_entries.Add(entry);
 		Save();
@@ -43,6 +50,9 @@ public class ConfigFile {
 		foreach (IGrouping<string, ConfigEntryBase> section in m_entries.GroupBy(entry => entry.Definition.Section)) {
 			text.AppendLine($"[{section.Key}]");
 			foreach (ConfigEntryBase entry in section) {
+				if (!string.IsNullOrEmpty(entry.Description?.Description)) {
+					text.AppendLine($"## {entry.Description.Description}");
+				}
 				text.AppendLine($"{entry.Definition.Key} = {Convert.ToString(entry.BoxedValue, CultureInfo.InvariantCulture)}");
 			}
 			text.AppendLine();

@@ -60,14 +60,21 @@ public class Heightmap {
 	public enum Biome {
 		None = 0,
 		Meadows = 1,
+		Swamp = 2,
+		Mountain = 4,
 		BlackForest = 8,
-		Plains = 16
+		Plains = 16,
+		AshLands = 32,
+		DeepNorth = 64,
+		Ocean = 256,
+		Mistlands = 512
 	}
 
 	[Flags]
 	public enum BiomeArea {
 		Edge = 1,
-		Median = 2
+		Median = 2,
+		Everything = 3
 	}
 }
 
