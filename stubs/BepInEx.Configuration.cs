@@ -1,6 +1,7 @@
 // Stand-in for BepInEx's configuration (part of the mod loader): settings bound from the plugin's config file, which
 // holds `[Section]` and `Key = Value` lines, each under its `## description`, and is written anew, with every bound
-// entry, at each Bind. A value that can't be read as its entry's type keeps the default, with a warning.
+// entry and every setting read that no entry binds, at each Bind. A value that can't be read as its entry's type keeps
+// the default, with a warning; enum names are read in any case.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -34,7 +35,7 @@ public class ConfigFile {
 		if (m_read.TryGetValue(entry.Definition, out string text)) {
 			try {
 				entry.Value = typeof(T).IsEnum
-					? (T)Enum.Parse(typeof(T), text)
+					? (T)Enum.Parse(typeof(T), text, true)
 					: (T)Convert.ChangeType(text, typeof(T), CultureInfo.InvariantCulture);
 			} catch (Exception e) when (e is ArgumentException or FormatException or OverflowException) {
 				m_log.LogWarning($"[{section}] {key} = \"{text}\" can't be read as {typeof(T).Name}; it keeps its default, {defaultValue}.");
@@ -47,7 +48,9 @@ public class ConfigFile {
 
 	private void Save() {
 		StringBuilder text = new();
-		foreach (IGrouping<string, ConfigEntryBase> section in m_entries.GroupBy(entry => entry.Definition.Section)) {
+		IEnumerable<ConfigEntryBase> unbound = m_read.Where(read => m_entries.All(entry => entry.Definition != read.Key))
+			.Select(read => new ConfigEntry<string>(read.Key, read.Value, null));
+		foreach (IGrouping<string, ConfigEntryBase> section in m_entries.Concat(unbound).GroupBy(entry => entry.Definition.Section)) {
 			text.AppendLine($"[{section.Key}]");
 			foreach (ConfigEntryBase entry in section) {
 				if (!string.IsNullOrEmpty(entry.Description?.Description)) {

@@ -59,19 +59,19 @@ public static class ConfigSetup {
         string sec = Helper.Localize("$bca_wild_chilipepper");
 
         _enableWildChili = Plugin._instance.config<Toggle>(sec, "Enable", Toggle.On,
-            new ConfigDescription("Enable/Disables spawning of wild tomato's."), synced: true);
+            new ConfigDescription("Enable/Disables spawning of wild chili pepper's."), synced: true);
         _wildChiliBiome = Plugin._instance.config<Biome>(sec, "Biome", Biome.Meadows | Biome.BlackForest | Biome.Plains,
-            new ConfigDescription("Biome to spawn wild tomato's."), synced: true);
+            new ConfigDescription("Biome to spawn wild chili pepper's."), synced: true);
         _wildChiliBiomeArea = Plugin._instance.config<BiomeArea>(sec, "Biome Area", BiomeArea.Median,
-            new ConfigDescription("Area to spawn wild tomato's."), synced: true);
+            new ConfigDescription("Area to spawn wild chili pepper's."), synced: true);
         _wildChiliGroupRadius = Plugin._instance.config<float>(sec, "Group Radius", 32.0f,
-            new ConfigDescription("How far does wild tomato spawn to each other."), synced: true);
+            new ConfigDescription("How far does wild chili pepper spawn to each other."), synced: true);
         _wildChiliGroupSizeMin = Plugin._instance.config<int>(sec, "Group Size Min", 1,
             new ConfigDescription("Minimum group size to spawn."), synced: true);
         _wildChiliGroupSizeMax = Plugin._instance.config<int>(sec, "Group Size Max", 3,
             new ConfigDescription("Maximum group size to spawn."), synced: true);
         _wildChiliMax = Plugin._instance.config<int>(sec, "Max", 2,
-            new ConfigDescription("Maximum amount of wild tomato's to spawn in a zone."), synced: true);
+            new ConfigDescription("Maximum amount of wild chili pepper's to spawn in a zone."), synced: true);
     }
 
     private static void TomatoSapling() {
