@@ -20,10 +20,10 @@ public class ConfigFile {
 	public ConfigFile(string path) {
 		m_path = path;
 		string section = "";
-		foreach (string line in File.Exists(path) ? File.ReadAllLines(path) : Array.Empty<string>()) {
+		foreach (string line in (File.Exists(path) ? File.ReadAllLines(path) : Array.Empty<string>()).Select(line => line.Trim())) {
 			string[] pair = line.Split('=', 2);
-			if (line.StartsWith('[') && line.TrimEnd().EndsWith(']')) {
-				section = line.Trim()[1..^1];
+			if (line.StartsWith('[') && line.EndsWith(']')) {
+				section = line[1..^1];
 			} else if (pair.Length == 2 && !line.StartsWith('#')) {
 				m_read[new ConfigDefinition(section, pair[0].Trim())] = pair[1].Trim();
 			}
